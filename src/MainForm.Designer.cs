@@ -189,7 +189,7 @@ namespace draftmng
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.ReadOnly = true;
             this.dataGridView1.RowHeadersVisible = false;
-            this.dataGridView1.RowTemplate.Height = 21;
+            this.dataGridView1.RowTemplate.Height = 23;
             this.dataGridView1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridView1.Size = new System.Drawing.Size(363, 400);
             this.dataGridView1.TabIndex = 10;
@@ -350,7 +350,7 @@ namespace draftmng
             this.dataGridViewOwners.Name = "dataGridViewOwners";
             this.dataGridViewOwners.ReadOnly = true;
             this.dataGridViewOwners.RowHeadersVisible = false;
-            this.dataGridViewOwners.RowTemplate.Height = 21;
+            this.dataGridViewOwners.RowTemplate.Height = 23;
             this.dataGridViewOwners.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridViewOwners.Size = new System.Drawing.Size(216, 400);
             this.dataGridViewOwners.TabIndex = 11;

@@ -10,6 +10,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using HtmlAgilityPack;
+using HtmlDocument = HtmlAgilityPack.HtmlDocument;
 
 namespace draftmng
 {
@@ -147,6 +148,8 @@ namespace draftmng
             // 最新順番
             this.OutputLatestTurnList();
 
+            // 競合一覧
+            this.OutputConflictList(_draftTurn.Conflict());
 
             // 目次
             this.OutputIndexFile();
@@ -2043,7 +2046,7 @@ namespace draftmng
 
             try
             {
-                Cills = dataGridView1.Rows.Cast<DataGridViewRow>().Where(row => row.Cells["選手名"].Value.ToString().IndexOf(searchForm.InputText) >= 0).ToArray();
+                Cills = dataGridView1.Rows.Cast<DataGridViewRow>().Where(row => row.Cells["pname"].Value.ToString().IndexOf(searchForm.InputText) >= 0).ToArray();
                 if (Cills.Length > 0)
                 {
                     int iSelected = (bNext) ? 0 : (Cills.Length - 1);
@@ -2080,6 +2083,7 @@ namespace draftmng
                         }
                     }
 
+                    this.dataGridView1.ClearSelection();
                     Cills[iSelected].Selected = true;
 
                     this.dataGridView1.FirstDisplayedScrollingRowIndex = Cills[iSelected].Index;
@@ -2097,7 +2101,7 @@ namespace draftmng
 
         private void ToolStripMenuItem_Search_Click(object sender, EventArgs e)
         {
-
+            SearchPlayer();
         }
 
 /// <summary>

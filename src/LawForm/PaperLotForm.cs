@@ -102,7 +102,7 @@ namespace draftmng
             _lotOwner = lotEntry.Value;
             foreach (DataGridViewRow row in dataGridView1.Rows) { row.Cells["result"].Value = string.Empty; }
             int oldWidth = dataGridView1.Columns["result"].Width;
-            dataGridView1.Columns["result"].Width = 0;
+            dataGridView1.Columns["result"].Width = dataGridView1.Columns["result"].MinimumWidth;
             _start = System.DateTime.Now.Ticks;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 10;
@@ -120,7 +120,7 @@ namespace draftmng
                     timer = null;
                     return;
                 }
-                dataGridView1.Columns["result"].Width = (int)(oldWidth * result);
+                dataGridView1.Columns["result"].Width = Math.Max((int)(oldWidth * result), dataGridView1.Columns["result"].MinimumWidth);
             };
             timer.Tick += onedit;
             timer.Start();

@@ -33,7 +33,7 @@ namespace draftmng
             }
         }
 
-        public void AddMap(string url, string pageName, GetParameterFunc func = null)
+        public void AddMap(string url, string pageName = "", GetParameterFunc func = null)
         {
             if(_urlMap.ContainsKey(url) == false)
             {
@@ -161,7 +161,7 @@ namespace draftmng
                             }
                         }
 
-                        string strPath = _rootPath + strPage.Replace("/", "\\");
+                        string strPath = _rootPath + strPage.Replace("/", Path.DirectorySeparatorChar.ToString());
                         response.StatusCode = (int)HttpStatusCode.OK;
                         string strExt = System.IO.Path.GetExtension(strPath).Replace(".", "");
                         response.ContentType = "text/" + strExt;

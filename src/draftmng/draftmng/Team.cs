@@ -255,7 +255,7 @@ namespace draftmng
                                                 playerRow[columns[0].NAME] = AutoincrementIdentify.Instance.NewID;     // 連番ID
                                                 playerRow[columns[1].NAME] = NAME;                                      // 所属球団
 
-                                                string posStr = b1b[0].Attributes[0].Value.Replace("nm ", "");
+                                                string posStr = b1b[0].Attributes[0].Value.Replace("nm ", "").Replace(" ", "");
                                                 string strPos = string.Empty;
                                                 foreach (char c in posStr)
                                                 {
@@ -424,7 +424,7 @@ namespace draftmng
             {
                 int idx = listSelectIndexes[i];
                 string name = columns[idx].NAME;
-                string textName = columns[idx].TEXT;
+                string textName = columns[idx].NAME;
 
                 string file = Path.Combine(strFolderPath, name + ".csv");
 
@@ -481,7 +481,7 @@ namespace draftmng
                             int pos = listSelectIndexes.IndexOf(j);
                             if (pos >= 0)
                             {
-                                string name = columns[j].TEXT;
+                                string name = columns[j].NAME;
                                 DataRow[] rows = selectBufTables[pos].Select(string.Format("{0} = '{1}'", name, colData.Replace("'", "''")));
                                 int idx = selectBufTables[pos].Rows.IndexOf(rows[0]);
                                 rowStr += (1 + idx).ToString();
