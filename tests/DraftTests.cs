@@ -133,9 +133,15 @@ namespace draftmng.Tests
                 TestUtil.OnDialog(dialog =>
                 {
                     PaperLotForm lot = (PaperLotForm)dialog;
-                    Assert.Equal(2, TestUtil.Get<DataGridView>(lot, "dataGridView1").Rows.Count);
+                    DataGridView lotGrid = TestUtil.Get<DataGridView>(lot, "dataGridView1");
                     TestUtil.Get<Button>(lot, "btnOpen").PerformClick();
                     drawn = lot.LotOwner;
+                    // 2秒の開封の演出が終わると当選したオーナーの行に結果が出る
+                    while (lotGrid.Rows.Cast<DataGridViewRow>().All(r => !"交渉権獲得".Equals(r.Cells["result"].Value)))
+                    {
+                        Application.DoEvents();
+                    }
+                    Assert.Equal(drawn, lotGrid.Rows.Cast<DataGridViewRow>().Single(r => "交渉権獲得".Equals(r.Cells["result"].Value)).Cells["owner"].Value);
                     TestUtil.Get<Button>(lot, "buttonOk").PerformClick();
                 });
                 TestUtil.Click(form, "btnLot_Click");
