@@ -1072,6 +1072,7 @@ namespace draftmng
             this.dataGridView1.DataMember = team.NAME;
 
             InitializeHeaderText(team);
+            dataGridView1.Columns["id"].Visible = false;
 
             foreach(DataGridViewComboBoxCell cCell in this.dataGridViewFilter.Rows[0].Cells)
             {
@@ -1485,6 +1486,7 @@ namespace draftmng
         {
              ClearFilter();
             SyncColumn();
+            ApplyOwnerColor();
         }
 
 

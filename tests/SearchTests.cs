@@ -68,4 +68,34 @@ namespace draftmng.Tests
             }
         }
     }
+
+    /// <summary>
+    /// 絞り込み（グリッド上のコンボの行、右クリック → 絞り込み解除）
+    /// </summary>
+    public class FilterTests
+    {
+        [Fact]
+        public void FilterRowNarrowsTheGridAndCancelBringsAllBack()
+        {
+            using (MainForm form = TestUtil.NewMainFormWithPlayers())
+            {
+                DataGridView grid = TestUtil.Get<DataGridView>(form, "dataGridView1");
+                DataGridView filter = TestUtil.Get<DataGridView>(form, "dataGridViewFilter");
+                DraftOwner owners = TestUtil.Get<DraftOwner>(form, "_draftOwner");
+                TestUtil.AddOwner(owners, "田中", "#FF0000");
+                TestUtil.Get<DraftData>(form, "_draftData").Add(TestUtil.PlayerId(form, "山田 一郎"), 1);
+
+                Assert.Equal(new[] { "", "読売ジャイアンツ", "阪神タイガース" }, ((DataGridViewComboBoxCell)filter.Rows[0].Cells["pteam"]).Items.Cast<string>());
+                filter.Rows[0].Cells["pteam"].Value = "阪神タイガース";
+                filter.Rows[0].Cells["pcategory"].Value = "投手";
+                form.SetFilter();
+                Assert.Equal(new[] { "小林 悠斗", "加藤 蓮" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["pname"].Value));
+
+                TestUtil.Click(form, "ContextMenuItem_CancelFilter_Click");
+                Assert.Equal(13, grid.Rows.Count);
+                Assert.False(grid.Columns["id"].Visible);
+                Assert.Equal(System.Drawing.Color.Red.ToArgb(), grid.Rows[0].DefaultCellStyle.BackColor.ToArgb());
+            }
+        }
+    }
 }

@@ -122,7 +122,7 @@ namespace draftmng.Tests
             Timer timer = new Timer() { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
                 if (dialog != null)
                 {
                     timer.Stop();
