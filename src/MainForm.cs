@@ -2030,6 +2030,7 @@ namespace draftmng
             {
                 this.SearchDirection();
             }
+            this.dataGridView1.Focus();
         }
 
         /// <summary>

@@ -39,6 +39,8 @@ namespace draftmng.Tests
                 TestUtil.Click(form, "ToolStripMenuItem_Search_Click");
                 // 山田 一郎, 田中 翔, 吉田 湊 の順に一致する
                 Assert.Equal("山田 一郎", SelectedName(grid));
+                // ダイアログが閉じた後もキーボードがグリッドに届く
+                Assert.True(grid.Focused);
 
                 PressKey(form, Keys.F3);
                 Assert.Equal("田中 翔", SelectedName(grid));
