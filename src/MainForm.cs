@@ -433,7 +433,7 @@ namespace draftmng
                         tdOwner.SetAttributeValue("class", "even");
                     }
 
-                    tdOwner.InnerHtml = ((rows == null || rows.Length == 0) ? "<font color=\"red\">未登録</color>" : "登録済");
+                    tdOwner.InnerHtml = ((rows == null || rows.Length == 0) ? "<font color=\"red\">未登録</font>" : "登録済");
                     trNode.AppendChild(tdOwner);
 
                     tableNodeAll.AppendChild(trNode);
@@ -724,7 +724,7 @@ namespace draftmng
                 bodyNode.AppendChild(pAllPlayerLink);
 
 
-                var err = Entry(pid, oid);
+                var err = (EntryError)this.Invoke(new Func<EntryError>(() => Entry(pid, oid)));
                 if (err == EntryError.Succeeded)
                 {
                     this.Invoke(new CheckEntryStateDelegate(CheckEntryState));
@@ -1995,7 +1995,7 @@ namespace draftmng
                     {
                         DataRow owner = this._draftOwner.GetRowFromId(oid);
 
-                        row.DefaultCellStyle.BackColor = ColorTranslator.FromHtml(owner["color"].ToString());
+                        if (owner != null) row.DefaultCellStyle.BackColor = ColorTranslator.FromHtml(owner["color"].ToString());
                     }
                     else
                     {

@@ -45,6 +45,36 @@ namespace draftmng.Tests
         }
 
         [Fact]
+        public void LoadWebReadsRowsUnderTbodyAndSkipsBlocksWithoutPlayers()
+        {
+            string dir = TestUtil.TempDir();
+            string npbPage = Path.Combine(dir, "npb.html");
+            File.WriteAllText(npbPage, "<div class=\"contents\"><div class=\"rosterSub\">■支配下選手</div><table class=\"rosterlisttbl\"><tbody>" +
+                "<tr class=\"rosterMainHead\"><th class=\"rosterPos\">投手</th><th>選手名</th></tr>" +
+                "<tr class=\"rosterPlayer\"><td>20</td><td>井上 樹</td><td>1996.02.29</td><td>184</td><td>87</td><td>右</td><td>右</td><td></td></tr>" +
+                "</tbody></table><div class=\"rosterSub\">■育成選手</div><table class=\"rosterlisttbl\"></table></div>");
+            Team npb = new Team(Team.WebPageType.NPB) { NAME = "中日ドラゴンズ", PAGE = npbPage };
+            Assert.True(npb.LoadWeb());
+            Assert.Equal(1, npb.PLAYERS.Rows.Count);
+            Assert.Equal("井上 樹", npb.PLAYERS.Rows[0]["pname"]);
+            Assert.Equal("投手", npb.PLAYERS.Rows[0]["pcategory"]);
+
+            // idだけの<p>と、投打の<b class="c2">のない選手
+            string pawaproPage = Path.Combine(dir, "pawapro.html");
+            File.WriteAllText(pawaproPage, "<div id=\"databody\"><p id=\"t00\">阪神</p><p id=\"t01\">" +
+                "<b class=\"if w\"><b class=\"c1\"><b class=\"nm i\">木村　蒼</b><b>3</b></b></b></p></div>");
+            Team pawapro = new Team(Team.WebPageType.PAWAPRO_2016_1_11) { NAME = "阪神", PAGE = pawaproPage };
+            Assert.True(pawapro.LoadWeb());
+            Assert.Equal(1, pawapro.PLAYERS.Rows.Count);
+            Assert.Equal(DBNull.Value, pawapro.PLAYERS.Rows[0]["pthrow"]);
+
+            // 値のない列もDB用の表に番号を振って書く
+            Assert.True(pawapro.SaveDBCSV(dir, new List<int> { 5 }, new List<int> { 0 }));
+            Assert.Equal(new[] { "\"id\",\"投\"", "1,\"\"" }, File.ReadAllLines(Path.Combine(dir, "pthrow.csv")));
+            Assert.EndsWith(",1,\"\"", File.ReadAllLines(Path.Combine(dir, "players.csv"))[1]);
+        }
+
+        [Fact]
         public void LoadWebWithoutPageFails()
         {
             Team team = new Team(Team.WebPageType.NPB) { HOST = "127.0.0.1", DIR = "/bis/teams", NAME = "読売ジャイアンツ" };

@@ -64,6 +64,18 @@ namespace draftmng.Tests
                 Assert.Equal("<p>page</p>", Get("/page.html"));
                 Assert.Equal("<p>x</p>", Get("/entry.html?a=x"));
                 Assert.Equal(404, StatusOf("/other.html"));
+
+                // 本文を書いている途中で切断されても、次の要求に答える
+                File.WriteAllBytes(Path.Combine(root, "large.html"), new byte[32 * 1024 * 1024]);
+                server.AddMap("/large.html");
+                using (System.Net.Sockets.TcpClient client = new System.Net.Sockets.TcpClient("127.0.0.1", 80))
+                {
+                    byte[] request = Encoding.ASCII.GetBytes("GET /large.html HTTP/1.1\r\nHost: 127.0.0.1\r\n\r\n");
+                    client.GetStream().Write(request, 0, request.Length);
+                    client.GetStream().Read(new byte[1024], 0, 1024);
+                    client.LingerState = new System.Net.Sockets.LingerOption(true, 0);
+                }
+                Assert.Equal("<p>page</p>", Get("/page.html"));
             }
             finally
             {
@@ -118,6 +130,8 @@ namespace draftmng.Tests
             TestUtil.AddOwner(owners, "田中", "#FF0000");
             TestUtil.Set(form, "_projectPath", dir);
             TestUtil.Call(form, "SaveProject", dir, true);
+            // 指名は画面のスレッドで行う（他のスレッドからの画面の操作を例外にする）
+            Control.CheckForIllegalCrossThreadCalls = true;
 
             TestUtil.OnDialog(dialog => dialog.DialogResult = DialogResult.OK);
             TestUtil.Click(form, "btnServerStart_Click");
@@ -138,6 +152,7 @@ namespace draftmng.Tests
             }
             finally
             {
+                Control.CheckForIllegalCrossThreadCalls = false;
                 form.Close();
             }
             Assert.ThrowsAny<Exception>(() => Get("/index.html"));

@@ -28,7 +28,7 @@ namespace draftmng
                 }
                 catch(Exception e)
                 {
-                    return;
+                    throw;
                 }
             }
         }

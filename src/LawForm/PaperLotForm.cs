@@ -25,6 +25,7 @@ namespace draftmng
             if (player == null)
             {
                 this.Close();
+                return;
             }
             string text = string.Format("{0} {1} {2}",
                 player["pname"],
@@ -97,6 +98,7 @@ namespace draftmng
                 oids.Add(new KeyValuePair<int, long>(row.Index, oid));
             }
 
+            btnOpen.Enabled = false;
             int index = GetRandomIndex(oids.Count);
             KeyValuePair<int, long> lotEntry = oids[index];
             _lotOwner = lotEntry.Value;
@@ -118,6 +120,7 @@ namespace draftmng
                     timer.Tick -= onedit;
                     timer.Stop();
                     timer = null;
+                    btnOpen.Enabled = true;
                     return;
                 }
                 dataGridView1.Columns["result"].Width = Math.Max((int)(oldWidth * result), dataGridView1.Columns["result"].MinimumWidth);

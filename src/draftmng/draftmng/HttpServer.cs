@@ -128,7 +128,7 @@ namespace draftmng
                             string[] strKeyVal = strKeyValue.Split(new char[] { '=' });
                             if (strKeyVal.Length == 2)
                             {
-                                dicParams.Add(strKeyVal[0], strKeyVal[1]);
+                                dicParams[strKeyVal[0]] = strKeyVal[1];
                             }
                         }
                     }
@@ -175,11 +175,18 @@ namespace draftmng
                 }
                 catch (Exception e)
                 {
-                    response.StatusCode = (int)HttpStatusCode.InternalServerError;
-                    response.ContentType = "text/plain";
-                    response.ContentEncoding = System.Text.Encoding.UTF8;
-                    byte[] bufData = System.Text.Encoding.UTF8.GetBytes(e.Message);
-                    response.OutputStream.Write(bufData, 0, bufData.Length);
+                    try
+                    {
+                        response.StatusCode = (int)HttpStatusCode.InternalServerError;
+                        response.ContentType = "text/plain";
+                        response.ContentEncoding = System.Text.Encoding.UTF8;
+                        byte[] bufData = System.Text.Encoding.UTF8.GetBytes(e.Message);
+                        response.OutputStream.Write(bufData, 0, bufData.Length);
+                    }
+                    catch (Exception e2)
+                    {
+                        Console.WriteLine(e2.ToString());
+                    }
                 }
                 finally
                 {

@@ -116,6 +116,7 @@ namespace draftmng
                 }
             }
 
+            htmlDoc.OptionEmptyCollection = true;      // 見つからないときは null ではなく空のコレクション
             switch( TYPE )
             {
                 case WebPageType.NPB:
@@ -163,7 +164,7 @@ namespace draftmng
                             string strSection = string.Empty;
 
                             // <table><tbody><tr>
-                            foreach (HtmlNode tr in roster.SelectNodes("tr[@class=\"rosterMainHead\" or @class=\"rosterPlayer\"]"))
+                            foreach (HtmlNode tr in roster.SelectNodes(".//tr[@class=\"rosterMainHead\" or @class=\"rosterPlayer\"]"))
                             {
                                 // <th></th>
                                 if (tr.Attributes["class"].Value.Equals("rosterMainHead"))
@@ -376,7 +377,7 @@ namespace draftmng
         {
             if (Directory.Exists(strFolderPath) == false)
             {
-                return true;
+                return false;
             }
             string file = Path.Combine(strFolderPath, this.NAME + ".csv");
 
@@ -411,7 +412,7 @@ namespace draftmng
         {
             if (Directory.Exists(strFolderPath) == false)
             {
-                return true;
+                return false;
             }
 
             Encoding utf8 = new System.Text.UTF8Encoding(false);
@@ -482,8 +483,8 @@ namespace draftmng
                             if (pos >= 0)
                             {
                                 string name = columns[j].NAME;
-                                DataRow[] rows = selectBufTables[pos].Select(string.Format("{0} = '{1}'", name, colData.Replace("'", "''")));
-                                int idx = selectBufTables[pos].Rows.IndexOf(rows[0]);
+                                selectBufTables[pos].DefaultView.Sort = name;
+                                int idx = selectBufTables[pos].Rows.IndexOf(selectBufTables[pos].DefaultView.FindRows(row[j])[0].Row);
                                 rowStr += (1 + idx).ToString();
                             }
                             else if (listIntegerIndexes.Contains(j))
