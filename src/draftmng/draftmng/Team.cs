@@ -430,6 +430,7 @@ namespace draftmng
                 string file = Path.Combine(strFolderPath, name + ".csv");
 
                 DataTable tmpDB = _players.DefaultView.ToTable(name, true, new string[]{ textName } );
+                tmpDB.DefaultView.Sort = textName;
                 selectBufTables.Add(tmpDB);
                 try
                 {
@@ -482,8 +483,6 @@ namespace draftmng
                             int pos = listSelectIndexes.IndexOf(j);
                             if (pos >= 0)
                             {
-                                string name = columns[j].NAME;
-                                selectBufTables[pos].DefaultView.Sort = name;
                                 int idx = selectBufTables[pos].Rows.IndexOf(selectBufTables[pos].DefaultView.FindRows(row[j])[0].Row);
                                 rowStr += (1 + idx).ToString();
                             }
