@@ -46,14 +46,14 @@ namespace draftmng
             }
         }
 
-        public int LatesTurn
+        public int LatestTurn
         {
             get { return _listEntry.Count - 1; }
         }
 
         public DataTable LatestEntry
         {
-            get { return _listEntry[LatesTurn]; }
+            get { return _listEntry[LatestTurn]; }
         }
 
         public DataTable Entry

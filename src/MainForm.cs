@@ -377,9 +377,9 @@ namespace draftmng
                 for(int i = 0; i < dtSorted.Rows.Count; i++)
                 {
                     DataRow row = dtSorted.Rows[i];
-                    DataRow[] rowshit = dtSorted.Select(string.Format("pid = '{0}'", row["pid"]));
+                    DataRow[] hitRows = dtSorted.Select(string.Format("pid = '{0}'", row["pid"]));
 
-                    bool bHit = (rowshit.Length >= 2);
+                    bool bHit = (hitRows.Length >= 2);
 
                     string oname = row["oname"].ToString();
                     string pname = row["pname"].ToString();
@@ -401,7 +401,7 @@ namespace draftmng
                         tdOwner.SetAttributeValue("class", "even");
                     }
 
-                    tdOwner.InnerHtml = pname + ((bHit) ? string.Format("(競合:{0}人)", rowshit.Length) : "");
+                    tdOwner.InnerHtml = pname + ((bHit) ? string.Format("(競合:{0}人)", hitRows.Length) : "");
                     trNode.AppendChild(tdOwner);
 
                     tableNodeAll.AppendChild(trNode);
@@ -443,7 +443,7 @@ namespace draftmng
             try
             {
                 string turn_file = "turn.html";
-                string strTitle = (_draftTurn.LatesTurn + 1).ToString() + "巡目";
+                string strTitle = (_draftTurn.LatestTurn + 1).ToString() + "巡目";
 
                 doc.LoadHtml(draftmng.Properties.Resources.HtmlTemplate);
                 doc.DocumentNode.SelectSingleNode("//head//title").InnerHtml = strTitle;
@@ -956,12 +956,12 @@ namespace draftmng
 
             if (dataGridViewOwners.DataSource != null)
             {
-                List<bool> listTurnInvisible = _draftTurn.GetHeaderVisible();
+                List<bool> listTurnVisible = _draftTurn.GetHeaderVisible();
                 List<string> listTurnText = _draftTurn.GetHeaderText();
 
-                for (int i = 0; i < listTurnInvisible.Count; i++)
+                for (int i = 0; i < listTurnVisible.Count; i++)
                 {
-                    dataGridViewOwners.Columns[i].Visible = listTurnInvisible[i];
+                    dataGridViewOwners.Columns[i].Visible = listTurnVisible[i];
                     dataGridViewOwners.Columns[i].HeaderText = listTurnText[i];
                 }
             }
@@ -2044,27 +2044,27 @@ namespace draftmng
                 return;
             }
 
-            DataGridViewRow[] Cills = null;
+            DataGridViewRow[] hitRows = null;
 
 
             try
             {
-                Cills = dataGridView1.Rows.Cast<DataGridViewRow>().Where(row => row.Cells["pname"].Value.ToString().IndexOf(searchForm.InputText) >= 0).ToArray();
-                if (Cills.Length > 0)
+                hitRows = dataGridView1.Rows.Cast<DataGridViewRow>().Where(row => row.Cells["pname"].Value.ToString().IndexOf(searchForm.InputText) >= 0).ToArray();
+                if (hitRows.Length > 0)
                 {
-                    int iSelected = (bNext) ? 0 : (Cills.Length - 1);
+                    int iSelected = (bNext) ? 0 : (hitRows.Length - 1);
 
-                    if (Cills.Length > 1 && this.dataGridView1.SelectedRows.Count > 0)
+                    if (hitRows.Length > 1 && this.dataGridView1.SelectedRows.Count > 0)
                     {
                         int rowIndex = this.dataGridView1.SelectedRows[0].Index;
 
-                        for (int i = 0; i < Cills.Length; i++)
+                        for (int i = 0; i < hitRows.Length; i++)
                         {
-                            if (Cills[i].Index == rowIndex)
+                            if (hitRows[i].Index == rowIndex)
                             {
                                 if (bNext)
                                 {
-                                    if (i >= (Cills.Length - 1))
+                                    if (i >= (hitRows.Length - 1))
                                     {
                                         break;
                                     }
@@ -2087,9 +2087,9 @@ namespace draftmng
                     }
 
                     this.dataGridView1.ClearSelection();
-                    Cills[iSelected].Selected = true;
+                    hitRows[iSelected].Selected = true;
 
-                    this.dataGridView1.FirstDisplayedScrollingRowIndex = Cills[iSelected].Index;
+                    this.dataGridView1.FirstDisplayedScrollingRowIndex = hitRows[iSelected].Index;
                 }
 
             }

@@ -142,13 +142,13 @@ namespace draftmng
             if (c1 != null)
             {
                 // <div class="rosterSub">を探して　■ を削除
-                HtmlNodeCollection rosterSuns = c1.SelectNodes("//div[@class=\"rosterSub\"]");
-                if (rosterSuns != null)
+                HtmlNodeCollection rosterSubs = c1.SelectNodes("//div[@class=\"rosterSub\"]");
+                if (rosterSubs != null)
                 {
                     List<string> listPositions = new List<string>();
-                    foreach (HtmlNode rosterSun in rosterSuns)
+                    foreach (HtmlNode rosterSub in rosterSubs)
                     {
-                        listPositions.Add(rosterSun.InnerText.Replace("■", "").Trim());
+                        listPositions.Add(rosterSub.InnerText.Replace("■", "").Trim());
                     }
 
                     // roster1 <table class="rosterlisttbl">

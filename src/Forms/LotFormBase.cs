@@ -44,13 +44,13 @@ namespace draftmng
             _lotOwner = -1;
         }
 
-        public DialogResult ShowDialog(Team team, DraftOwner draftOwners, long pid, List<long> enrtyOwners)
+        public DialogResult ShowDialog(Team team, DraftOwner draftOwners, long pid, List<long> entryOwners)
         {
             _lotOwner = -1;
             Team = team;
             DraftOwners = draftOwners;
             Player = pid;
-            EntryOwners = enrtyOwners;
+            EntryOwners = entryOwners;
 
             return this.ShowDialog();
         }

@@ -108,8 +108,8 @@ namespace draftmng
             _start = System.DateTime.Now.Ticks;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 10;
-            EventHandler onedit = null;
-            onedit = (ss, ee) =>
+            EventHandler onTick = null;
+            onTick = (ss, ee) =>
             {
                 // 2秒後に終了
                 double result = (System.DateTime.Now.Ticks - _start) / (10 * 1000 * 1000 * 2.0);
@@ -117,7 +117,7 @@ namespace draftmng
                 {
                     dataGridView1.Columns["result"].Width = oldWidth;
                     dataGridView1.Rows[lotEntry.Key].Cells["result"].Value = "交渉権獲得";
-                    timer.Tick -= onedit;
+                    timer.Tick -= onTick;
                     timer.Stop();
                     timer = null;
                     btnOpen.Enabled = true;
@@ -125,7 +125,7 @@ namespace draftmng
                 }
                 dataGridView1.Columns["result"].Width = Math.Max((int)(oldWidth * result), dataGridView1.Columns["result"].MinimumWidth);
             };
-            timer.Tick += onedit;
+            timer.Tick += onTick;
             timer.Start();
         }
 
