@@ -68,7 +68,7 @@ namespace draftmng
                 listener.Prefixes.Add("http://*:80/");
                 listener.Start();                   // listenerの作成が終わったらStart()メソッドを呼んでリスナーの起動完了
                 // BeginGetContext()を呼ぶことで、listenerに誰かがコンテキスト（リクエストを受けて格納したHttpListenerContextのインスタンス）をリクエストしてきたら、OnRequestedメソッドを呼ぶようになります。
-                listener.BeginGetContext(OnRequested, (object)listener);
+                listener.BeginGetContext(OnRequested, listener);
 
                 string strHost = Dns.GetHostName();
                 _ipAddress = Dns.GetHostAddresses(strHost);
@@ -203,7 +203,7 @@ namespace draftmng
                     }
                 }
               
-                listener.BeginGetContext(OnRequested, (object)listener);    // 「listenerに誰かがコンテキストをリクエストしてきたらOnRequestedメソッドを呼べ」という指令。
+                listener.BeginGetContext(OnRequested, listener);    // 「listenerに誰かがコンテキストをリクエストしてきたらOnRequestedメソッドを呼べ」という指令。
             }
             Console.WriteLine("OnRequested end");
             Console.WriteLine();

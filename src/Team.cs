@@ -425,12 +425,11 @@ namespace draftmng
             {
                 int idx = listSelectIndexes[i];
                 string name = columns[idx].NAME;
-                string textName = columns[idx].NAME;
 
                 string file = Path.Combine(strFolderPath, name + ".csv");
 
-                DataTable tmpDB = _players.DefaultView.ToTable(name, true, new string[]{ textName } );
-                tmpDB.DefaultView.Sort = textName;
+                DataTable tmpDB = _players.DefaultView.ToTable(name, true, new string[]{ name } );
+                tmpDB.DefaultView.Sort = name;
                 selectBufTables.Add(tmpDB);
                 try
                 {
@@ -439,7 +438,7 @@ namespace draftmng
                         sw.Write("\"id\",\"" + columns[idx].TEXT + "\"\n");
                         for (int j = 0; j < tmpDB.Rows.Count; j++)
                         {
-                            sw.Write((1 + j).ToString() + ",\"" + tmpDB.Rows[j][textName] + "\"\r\n");
+                            sw.Write((1 + j).ToString() + ",\"" + tmpDB.Rows[j][name] + "\"\r\n");
                         }
                         sw.Close();
                     }

@@ -26,7 +26,7 @@ namespace draftmng
                     // Serializes to XML.
                     xs.Serialize(fs, this);
                 }
-                catch(Exception e)
+                catch(Exception)
                 {
                     throw;
                 }
@@ -51,7 +51,7 @@ namespace draftmng
                         cd.Add(data);
                     }
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     return;
                 }

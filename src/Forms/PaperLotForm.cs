@@ -56,7 +56,7 @@ namespace draftmng
             column_oid.DataPropertyName = "oid";
             column_oid.ValueMember = "oid";
             column_oid.DisplayMember = "name";
-            int colIdx = dataGridView1.Columns.Add(column_oid);
+            dataGridView1.Columns.Add(column_oid);
 
             foreach(long oid in EntryOwners)
             {
@@ -112,7 +112,7 @@ namespace draftmng
             onTick = (ss, ee) =>
             {
                 // 2秒後に終了
-                double result = (System.DateTime.Now.Ticks - _start) / (10 * 1000 * 1000 * 2.0);
+                double result = (System.DateTime.Now.Ticks - _start) / (TimeSpan.TicksPerSecond * 2.0);
                 if (result > 1.0)
                 {
                     dataGridView1.Columns["result"].Width = oldWidth;
